@@ -1,7 +1,9 @@
 // Does the host's part: creates the ScaPgmNET classes and calls them through the host's interfaces.
 using System;
 using System.Collections.Generic;
+using iScala.Framework.UI.Layout;
 using ScaLaunch;
+using ScaUIFormHelpers;
 
 /// <summary>Sample module: answers Parameter from the name=value pairs of its launch parameters.</summary>
 public class Launcher
@@ -25,10 +27,29 @@ public class Launcher
 	}
 }
 
+/// <summary>Sample form with one parameter of each direction.</summary>
+[FormParameter("customer", FormParameterDirection.In)]
+[FormParameter("order", FormParameterDirection.Out)]
+[FormParameter("note", FormParameterDirection.InOut)]
+public class SampleForm: Form
+{
+}
+
 public static class Program
 {
 	public static void Main(string[] args)
 	{
+		if(args[0] == "-form")
+		{
+			IScaUIFormHelper helper = new ScaPgmNET.UIFormHelper();
+			for(int i = 1; i < args.Length; i++)
+			{
+				helper.LoadForm(args[i]);
+				foreach(IScaUIFormParamInfo param in (object[]) helper.ParamsList())
+					Console.WriteLine(args[i] + " " + param.Name + " " + param.Direction);
+			}
+			return;
+		}
 		IScaLauncher launcher = new ScaPgmNET.Launcher();
 		object host = null;
 		launcher.Start(ref host, args[0], "", null);

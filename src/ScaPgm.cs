@@ -80,9 +80,9 @@ namespace ScaPgmNET
 			foreach(Type dsFormType in types)
 			{
 				// Only the first type deriving directly from Form or Page is read; the break below
-				// stops the scan after it. A type with no base type would throw here.
-				if( dsFormType.BaseType.FullName == "iScala.Framework.UI.Layout.Form" ||
-					dsFormType.BaseType.FullName == "iScala.Framework.UI.Layout.Page")
+				// stops the scan after it.
+				if( dsFormType.BaseType?.FullName == "iScala.Framework.UI.Layout.Form" ||
+					dsFormType.BaseType?.FullName == "iScala.Framework.UI.Layout.Page")
 				{
 					object[] customAttributes = dsFormType.GetCustomAttributes(false);
 	
