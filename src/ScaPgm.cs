@@ -55,9 +55,9 @@ namespace ScaPgmNET
 					// WebDS form
 					Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
 					// Opening the deployment server paths key; if it is absent, OpenSubKey returns
-					// null and the next line throws, which the catch below swallows.
-					key = key.OpenSubKey(@"SOFTWARE\Scala Business Solutions NV\Windows Deployment Server\1.0\Paths");
-					formName = System.IO.Path.Combine( (string) key.GetValue("WebDSBin"), formName + ".dll");
+					// null and the next line throws, which the catch below passes on.
+					using(key = key.OpenSubKey(@"SOFTWARE\Scala Business Solutions NV\Windows Deployment Server\1.0\Paths"))
+						formName = System.IO.Path.Combine( (string) key.GetValue("WebDSBin"), formName + ".dll");
 					// The name ending in "Web" is resolved to a DLL file in the WebDSBin folder,
 					// so it is loaded by path rather than by display name.
 					assembly = Assembly.LoadFrom(formName);
@@ -69,9 +69,9 @@ namespace ScaPgmNET
 			}
 			catch(Exception e)
 			{
-				// Load failures are swallowed here, so assembly stays null and GetTypes below
-				// throws.
+				// Load failures are passed on to the caller as they are.
 				string msg = e.Message;
+				throw;
 			}
 
 			// get the type to instantiate and execute
