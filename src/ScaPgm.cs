@@ -67,10 +67,9 @@ namespace ScaPgmNET
 					assembly = Assembly.Load(formName);
 				}
 			}
-			catch(Exception e)
+			catch(Exception)
 			{
 				// Load failures are passed on to the caller as they are.
-				string msg = e.Message;
 				throw;
 			}
 
